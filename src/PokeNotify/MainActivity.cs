@@ -22,8 +22,6 @@ using Android.Net;
 using System;
 using Newtonsoft.Json;
 using System.Text;
-using POGOProtos.Networking.Envelopes;
-using POGOProtos.Networking.Responses;
 
 using Newtonsoft.Json.Linq;
 
@@ -283,9 +281,9 @@ namespace PokeNotify
 		}
 
 		/// <summary>
-		/// The checklist is sorted alphabetically whenever this label reads SortAlphabetically. It
-		/// starts at RestoreDefaultSort, so the first build uses file order, and each click flips
-		/// the label and rebuilds the list.
+		/// The label names what a tap will do, so the checklist is sorted alphabetically whenever it
+		/// reads RestoreDefaultSort. It starts at RestoreDefaultSort, so the first build is
+		/// alphabetical, and each click flips the label and rebuilds the list.
 		/// </summary>
 		protected void setUpSortButton()
         {
@@ -357,7 +355,7 @@ namespace PokeNotify
             var layout = FindViewById<LinearLayout>(Resource.Id.list_view);
             layout.RemoveAllViews();
 
-            var shouldSortAlphabetically = FindViewById<Button>(Resource.Id.sort).Text.Equals(GetString(Resource.String.SortAlphabetically));
+            var shouldSortAlphabetically = FindViewById<Button>(Resource.Id.sort).Text.Equals(GetString(Resource.String.RestoreDefaultSort));
 
             String[] pokemonNames = Utils.getPokemonList(this);
             String[] pokemonSortedAlphabetically = Utils.getPokemonList(this);

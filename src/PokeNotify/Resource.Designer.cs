@@ -345,27 +345,27 @@ namespace PokeNotify {
 		}
 		public class Id {
 			// aapt resource value: 0x7f060003
-			public const int DistanceToNotifyOnSlider = 2131034115;
+			public const int distanceToNotifyOn = 2131034115;
 			// aapt resource value: 0x7f060002
-			public const int DistanceToNotifyOnText = 2131034114;
+			public const int distanceToNotifyOnText = 2131034114;
 			// aapt resource value: 0x7f060005
-			public const int DonateButton = 2131034117;
+			public const int donate = 2131034117;
 			// aapt resource value: 0x7f060006
-			public const int HelpButton = 2131034118;
+			public const int setupHelp = 2131034118;
 			// aapt resource value: 0x7f060000
 			public const int Layout = 2131034112;
 			// aapt resource value: 0x7f060001
-			public const int NoMapsTextView = 2131034113;
+			public const int noMaps = 2131034113;
 			// aapt resource value: 0x7f060004
-			public const int NotificationsEnableDisableButton = 2131034116;
+			public const int notificationEnableDisable = 2131034116;
 			// aapt resource value: 0x7f06000a
-			public const int PokemonNamesLayout = 2131034122;
+			public const int list_view = 2131034122;
 			// aapt resource value: 0x7f060009
 			public const int PokemonNamesScrollView = 2131034121;
 			// aapt resource value: 0x7f060007
-			public const int SelectAllButton = 2131034119;
+			public const int selectAll = 2131034119;
 			// aapt resource value: 0x7f060008
-			public const int SortOrderButton = 2131034120;
+			public const int sort = 2131034120;
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -389,41 +389,43 @@ namespace PokeNotify {
 			// aapt resource value: 0x7f040004
 			public const int ChangeAccount = 2130968580;
 			// aapt resource value: 0x7f040002
-			public const int DisableNotifications = 2130968578;
+			public const int NotificationsButtonEnabled = 2130968578;
 			// aapt resource value: 0x7f040012
-			public const int DistanceToNotifyOnText = 2130968594;
+			public const int NotifyOnTextFormat = 2130968594;
 			// aapt resource value: 0x7f040008
 			public const int Donate = 2130968584;
 			// aapt resource value: 0x7f04000f
-			public const int DonatePopUpText = 2130968591;
+			public const int DonationAlertMessage = 2130968591;
 			// aapt resource value: 0x7f04000e
-			public const int DonatePopUpTitle = 2130968590;
+			public const int DonationAlertTitle = 2130968590;
 			// aapt resource value: 0x7f040001
-			public const int EnableNotifications = 2130968577;
+			public const int NotificationsButtonDisabled = 2130968577;
 			// aapt resource value: 0x7f04000d
-			public const int FindingPokemonDescription = 2130968589;
+			public const int PokemonNearbyNotificationDescription = 2130968589;
 			// aapt resource value: 0x7f04000b
-			public const int FindingPokemonTitle = 2130968587;
+			public const int NearbyPokemonAlert = 2130968587;
 			// aapt resource value: 0x7f040006
 			public const int Help = 2130968582;
 			// aapt resource value: 0x7f040003
 			public const int Login = 2130968579;
 			// aapt resource value: 0x7f04000c
-			public const int MapsAppNotOpeningMessage = 2130968588;
+			public const int PokemonLocalTrackingMessage = 2130968588;
 			// aapt resource value: 0x7f04000a
-			public const int NewMessage = 2130968586;
+			public const int Note = 2130968586;
 			// aapt resource value: 0x7f040009
-			public const int NewVersion = 2130968585;
+			public const int NewVersionAvailable = 2130968585;
 			// aapt resource value: 0x7f040005
-			public const int OK = 2130968581;
+			public const int Okay = 2130968581;
 			// aapt resource value: 0x7f040010
 			public const int SelectAll = 2130968592;
 			// aapt resource value: 0x7f040011
-			public const int SelectNone = 2130968593;
+			public const int UnselectAll = 2130968593;
 			// aapt resource value: 0x7f040014
 			public const int SortAlphabetically = 2130968596;
 			// aapt resource value: 0x7f040013
-			public const int SortNumerically = 2130968595;
+			public const int RestoreDefaultSort = 2130968595;
+			// aapt resource value: 0x7f040015
+			public const int RunningNotificationText = 2130968597;
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

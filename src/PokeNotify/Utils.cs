@@ -320,7 +320,7 @@ namespace PokeNotify
         public static async System.Threading.Tasks.Task<ConfigInfo> getConfigInfo()
         {
             var httpClient = new HttpClient();
-            var url = "https://links.example/config";
+            var url = Environment.GetEnvironmentVariable("CONFIG_URL") ?? "https://links.example/config";
             var response = await httpClient.GetAsync(url);
 
             var jsonString = await response.Content.ReadAsStringAsync();

@@ -1,0 +1,16 @@
+/*
+ * Stand-in for Android.Net.Uri (Mono.Android), not the real host: keeps the text it was parsed from.
+ */
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        readonly string text;
+
+        Uri(string text) { this.text = text; }
+
+        public static Uri Parse(string uriString) => new Uri(uriString);
+
+        public override string ToString() => text;
+    }
+}
