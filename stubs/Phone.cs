@@ -131,6 +131,8 @@ namespace StandIn
 
         public View Find(string view)
         {
+            if (Dialogs.Count > 0)
+                throw new ArgumentException("a dialog covers the screen: ok or cancel it first");
             var id = int.TryParse(view, out var number) ? number : ResourceId("Id", view);
             return Activity.ContentView.Find(id) ?? throw new ArgumentException("no view " + view);
         }
