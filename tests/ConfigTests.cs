@@ -30,7 +30,7 @@ public class ConfigTests : PhoneTest
             while (true)
             {
                 var request = await server.GetContextAsync();
-                requests++;
+                Interlocked.Increment(ref requests);
                 request.Response.Close(Encoding.UTF8.GetBytes(body), false);
             }
         });

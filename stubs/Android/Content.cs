@@ -37,10 +37,9 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
 
         public Intent() { }
-        public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+        public Intent(string action, Android.Net.Uri uri) { Data = uri; }
         public Intent(Context packageContext, Type type) { Component = type; }
 
-        public string Action { get; }
         public Android.Net.Uri Data { get; }
         public Bundle Extras { get; internal set; }
         internal Type Component { get; }
@@ -48,9 +47,7 @@ namespace Android.Content
 
     public class ComponentName : Java.Lang.Object
     {
-        public ComponentName(Context context, Type type) { ClassName = type.FullName; }
-
-        public string ClassName { get; }
+        public ComponentName(Context context, Type type) { }
     }
 
     public interface IServiceConnection

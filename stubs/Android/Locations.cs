@@ -12,9 +12,8 @@ namespace Android.Locations
 
     public class Location : Java.Lang.Object
     {
-        public Location(string provider) { Provider = provider; }
+        public Location(string provider) { }
 
-        public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
     }
@@ -47,20 +46,16 @@ namespace Android.Locations
 
     public class ProviderDisabledEventArgs : EventArgs
     {
-        public ProviderDisabledEventArgs(string provider) { Provider = provider; }
-        public string Provider { get; }
+        public ProviderDisabledEventArgs(string provider) { }
     }
 
     public class ProviderEnabledEventArgs : EventArgs
     {
-        public ProviderEnabledEventArgs(string provider) { Provider = provider; }
-        public string Provider { get; }
+        public ProviderEnabledEventArgs(string provider) { }
     }
 
     public class StatusChangedEventArgs : EventArgs
     {
-        public StatusChangedEventArgs(string provider, Availability status, Bundle extras) { Provider = provider; Status = status; }
-        public string Provider { get; }
-        public Availability Status { get; }
+        public StatusChangedEventArgs(string provider, Availability status, Bundle extras) { }
     }
 }
