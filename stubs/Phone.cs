@@ -33,11 +33,11 @@ namespace StandIn
         readonly string dataFolder;
         readonly MainThread mainThread = new MainThread();
         readonly LocationManager locationManager = new LocationManager();
-        readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();
         bool gpsEnabled = true;
 
         internal readonly string AppFolder;
         internal readonly string PackageName;
+        readonly Dictionary<string, string> strings;
 
         public readonly List<string> Opened = new List<string>();
         public readonly List<string> Log = new List<string>();
@@ -52,6 +52,8 @@ namespace StandIn
             this.dataFolder = dataFolder;
             AppFolder = Path.GetDirectoryName(app.Location);
             PackageName = (string)XDocument.Load(Path.Combine(AppFolder, "Properties", "AndroidManifest.xml")).Root.Attribute("package");
+            strings = XDocument.Load(Path.Combine(AppFolder, "Resources", "values", "Strings.xml")).Root.Elements("string")
+                .ToDictionary(s => (string)s.Attribute("name"), s => s.Value);
         }
 
         /// <summary>Starts the app's process: creates its [Application] class and runs OnCreate.</summary>
@@ -201,12 +203,7 @@ namespace StandIn
         int ResourceId(string kind, string name) =>
             (int?)ResourceClass(kind).GetField(name)?.GetValue(null) ?? throw new ArgumentException("no " + kind + " resource " + name);
 
-        internal string GetString(int id)
-        {
-            var strings = XDocument.Load(Path.Combine(AppFolder, "Resources", "values", "Strings.xml")).Root.Elements("string");
-            var name = ResourceName("String", id);
-            return strings.Single(s => (string)s.Attribute("name") == name).Value;
-        }
+        internal string GetString(int id) => strings[ResourceName("String", id)];
 
         internal View Inflate(int layout, Context context) =>
             Inflate(XDocument.Load(Path.Combine(AppFolder, "Resources", "layout", ResourceName("Layout", layout) + ".axml")).Root, context);
@@ -231,14 +228,11 @@ namespace StandIn
         internal Java.Lang.Object GetSystemService(string name) =>
             name == Context.NotificationService ? new NotificationManager(this) : name == Context.LocationService ? locationManager : null;
 
-        /// <summary>Creates the service once, binds it, and hands the binder to the connection on the main thread.</summary>
+        /// <summary>Creates the service, binds it, and hands the binder to the connection on the main thread.</summary>
         internal bool BindService(Intent intent, IServiceConnection connection)
         {
-            if (!services.TryGetValue(intent.Component, out var service))
-            {
-                service = services[intent.Component] = (Service)Activator.CreateInstance(intent.Component);
-                service.Phone = this;
-            }
+            var service = (Service)Activator.CreateInstance(intent.Component);
+            service.Phone = this;
             var binder = service.OnBind(intent);
             mainThread.Post(_ => connection.OnServiceConnected(new ComponentName(service, intent.Component), binder), null);
             return true;

@@ -36,13 +36,7 @@ public class ConfigTests : PhoneTest
         });
     }
 
-    StandIn.Phone LaunchNormally(Action setUp = null)
-    {
-        Stored(setUp ?? (() => { }));
-        var phone = NewPhone();
-        phone.Launch();
-        return phone;
-    }
+    StandIn.Phone LaunchNormally(Action setUp = null) => LaunchAfter(setUp ?? (() => { }));
 
     static string[] Titles(StandIn.Phone phone) => phone.Dialogs.Select(dialog => dialog.Title).ToArray();
 

@@ -25,14 +25,18 @@ public abstract class PhoneTest : IDisposable
         return phone;
     }
 
-    /// <summary>A launch within 12 hours of the last config check, so nothing is fetched.</summary>
-    protected Phone Launch(Bundle extras = null, Action setUp = null)
+    /// <summary>A launch in a new process after stored values were set through Utils.</summary>
+    protected Phone LaunchAfter(Action setUp, Bundle extras = null)
     {
-        Stored(() => { Utils.setLastCheckedConfigTime(DateTime.Now); setUp?.Invoke(); });
+        Stored(setUp);
         var phone = NewPhone();
         phone.Launch(extras);
         return phone;
     }
+
+    /// <summary>A launch within 12 hours of the last config check, so nothing is fetched.</summary>
+    protected Phone Launch(Bundle extras = null, Action setUp = null) =>
+        LaunchAfter(() => { Utils.setLastCheckedConfigTime(DateTime.Now); setUp?.Invoke(); }, extras);
 
     protected static string Text(Phone phone, string view) => ((TextView)phone.Find(view)).Text;
 
