@@ -52,7 +52,7 @@ public class AlertsSwitchTests : PhoneTest
     }
 
     [Fact]
-    public void LeavingTheScreenClearsTheSearchTargetAndTheNotification()
+    public void LeavingTheScreenClearsTheSearchTargetTheNotificationAndTheLocationHandlers()
     {
         var phone = Launch();
         phone.Tap("notificationEnableDisable");
@@ -61,5 +61,8 @@ public class AlertsSwitchTests : PhoneTest
 
         Assert.Null(Utils.getPokemonToSearchFor());
         Assert.Empty(phone.Notifications);
+        phone.Log.Clear();
+        phone.Gps(52.52, 13.405);
+        Assert.DoesNotContain(FixReached, phone.Log);
     }
 }

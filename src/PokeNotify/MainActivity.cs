@@ -34,16 +34,19 @@ namespace PokeNotify
 
         bool notificationsEnabled;
 		bool[] activePokemon;
+        UnhandledExceptionEventHandler unhandledExceptionLogger;
+        EventHandler<ServiceConnectedEventArgs> locationServiceConnectedHandler;
 
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
 
             // Only logs; the exception still takes its normal course.
-            AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
+            unhandledExceptionLogger = (sender, e) =>
             {
                 Log.Debug(logTag, "Unhandled exception");
             };
+            AppDomain.CurrentDomain.UnhandledException += unhandledExceptionLogger;
 
             // Set our view from the "main" layout resource
             SetContentView(Resource.Layout.Main);
@@ -75,8 +78,9 @@ namespace PokeNotify
             setUpSortButton();
             setUpPokemonChecklist();
 
-            // Subscribe to location changes (fires when the activity is active)
-            App.Current.LocationServiceConnected += (object sender, ServiceConnectedEventArgs e) =>
+            // Subscribe to location changes (fires when the activity is active); OnDestroy
+            // unsubscribes, so a destroyed activity is neither kept nor called.
+            locationServiceConnectedHandler = (object sender, ServiceConnectedEventArgs e) =>
             {
                 Log.Debug(logTag, "ServiceConnected Event Raised");
                 // notifies us of location changes from the system
@@ -94,6 +98,7 @@ namespace PokeNotify
                     App.Current.StartLocationUpdates();
                 }
             };
+            App.Current.LocationServiceConnected += locationServiceConnectedHandler;
         }
 
         /// <summary>
@@ -196,13 +201,22 @@ namespace PokeNotify
         }
 
         /// <summary>
-        /// Clears the creature being searched for, so it does not outlive the activity, then calls
-        /// notifyRunning with false.
+        /// Removes the handlers that OnCreate put on app-wide events, clears the creature being
+        /// searched for, so it does not outlive the activity, then calls notifyRunning with false.
         /// </summary>
         protected override void OnDestroy()
         {
             Log.Debug(logTag, "Location app is becoming inactive");
             base.OnDestroy();
+            AppDomain.CurrentDomain.UnhandledException -= unhandledExceptionLogger;
+            App.Current.LocationServiceConnected -= locationServiceConnectedHandler;
+            if (App.Current.LocationService != null)
+            {
+                App.Current.LocationService.LocationChanged -= HandleLocationChanged;
+                App.Current.LocationService.ProviderDisabled -= HandleProviderDisabled;
+                App.Current.LocationService.ProviderEnabled -= HandleProviderEnabled;
+                App.Current.LocationService.StatusChanged -= HandleStatusChanged;
+            }
             Utils.setPokemonToSearchFor(null);
             Notifications.notifyRunning(false, false, this);
         }

@@ -313,15 +313,15 @@ namespace PokeNotify
         }
 
         /// <summary>
-        /// Builds a fresh HttpClient for each call. An empty body gives null, and otherwise the
-        /// JSON is mapped onto the ConfigInfo, VersionInfo and MessageInfo fields by name. Network
-        /// errors propagate to the awaiting caller.
+        /// Builds a fresh HttpClient for each call and disposes it with the response. An empty body
+        /// gives null, and otherwise the JSON is mapped onto the ConfigInfo, VersionInfo and
+        /// MessageInfo fields by name. Network errors propagate to the awaiting caller.
         /// </summary>
         public static async System.Threading.Tasks.Task<ConfigInfo> getConfigInfo()
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             var url = Environment.GetEnvironmentVariable("CONFIG_URL") ?? "https://links.example/config";
-            var response = await httpClient.GetAsync(url);
+            using var response = await httpClient.GetAsync(url);
 
             var jsonString = await response.Content.ReadAsStringAsync();
             if (jsonString == null || jsonString == string.Empty)
