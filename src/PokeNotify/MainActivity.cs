@@ -110,7 +110,7 @@ namespace PokeNotify
         {
             var lastCheckedConfigTime = Utils.getLastCheckedConfigTime();
             var timeSinceLastCheckedConfig = (DateTime.Now - lastCheckedConfigTime);
-            if (timeSinceLastCheckedConfig.TotalHours < 12)
+            if (timeSinceLastCheckedConfig.TotalHours < Constants.NUM_HOURS_TO_CACHE_CLOUD_CONFIG)
             {
                 return;
             }
@@ -125,7 +125,7 @@ namespace PokeNotify
             // versionId of "5.1" shows the dialog and "5.0" does not. A versionId that is not a
             // number throws here.
             var latestVersionAvailable = Java.Lang.Double.ParseDouble(configInfo.latestVersion.versionId);
-            var currentVersion = Java.Lang.Double.ParseDouble("5.0");
+            var currentVersion = Java.Lang.Double.ParseDouble(Constants.CURRENT_VERSION_ID);
             if (currentVersion < latestVersionAvailable)
             {
                 new AlertDialog.Builder(this)
@@ -170,7 +170,7 @@ namespace PokeNotify
 
             // The counter rises only when an alert is opened, so this asks after five opened
             // alerts and stops once Donate has been tapped.
-            if (Utils.getTimesAppUsed() >= 5 && !Utils.getClickedDonatePopUp())
+            if (Utils.getTimesAppUsed() >= Constants.NUM_TIMES_USED_APP_BEFORE_ASK_TO_DONATE && !Utils.getClickedDonatePopUp())
             {
                 new AlertDialog.Builder(this)
                    .SetMessage(GetString(Resource.String.DonationAlertMessage))

@@ -62,7 +62,7 @@ namespace PokeNotify
             var storedData = PokeNotifyApplication.Current.getFromStorage(MAX_DISTANCE_TO_NOTIFY_ON_CONFIG_KEY);
             if (storedData == null)
             {
-                return 3000;
+                return Constants.MAX_DISTANCE_TO_NOTIFY_ON_METERS_DEFAULT;
             }
 
             return Java.Lang.Integer.ParseInt(storedData.ToString());
@@ -81,7 +81,7 @@ namespace PokeNotify
             var storedData = PokeNotifyApplication.Current.getFromStorage(MIN_DISTANCE_TO_NOTIFY_ON_CONFIG_KEY);
             if (storedData == null)
             {
-                return 0;
+                return Constants.MIN_DISTANCE_TO_NOTIFY_ON_METERS_DEFAULT;
             }
 
             return Java.Lang.Integer.ParseInt(storedData.ToString());
@@ -405,7 +405,7 @@ namespace PokeNotify
             Random rnd = new Random();
             LatLonAlt source = new LatLonAlt(lat, lon, altitude);
 
-            var lonOffset = 30;
+            var lonOffset = Constants.FUZZ_LOCATION_METER_RANGE;
             var latOffset = lonOffset;
 
             if (rnd.NextDouble() >= 0.5)
