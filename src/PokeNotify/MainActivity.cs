@@ -109,7 +109,7 @@ namespace PokeNotify
         public async void checkConfig()
         {
             var lastCheckedConfigTime = Utils.getLastCheckedConfigTime();
-            var timeSinceLastCheckedConfig = (DateTime.Now - lastCheckedConfigTime);
+            var timeSinceLastCheckedConfig = DateTime.Now - lastCheckedConfigTime;
             if (timeSinceLastCheckedConfig.TotalHours < Constants.NUM_HOURS_TO_CACHE_CLOUD_CONFIG)
             {
                 return;
@@ -301,7 +301,6 @@ namespace PokeNotify
 		/// </summary>
 		protected void setUpSortButton()
         {
-            String[] pokemonNames = Utils.getPokemonList(this);
             var sortButton = FindViewById<Button>(Resource.Id.sort);
             sortButton.Click += (object sender, EventArgs e) => {
                 var newState = sortButton.Text.Equals(GetString(Resource.String.SortAlphabetically));
@@ -407,8 +406,6 @@ namespace PokeNotify
 		//Event Handlers
 		public void HandleLocationChanged(object sender, LocationChangedEventArgs e)
 		{
-			var location = e.Location;
-
 			Log.Debug(logTag, "Foreground updating");
 
 			RunOnUiThread(() =>
@@ -478,7 +475,7 @@ namespace PokeNotify
                 if (pokemonToSearchFor.approximateDirectionFromUser == Utils.Direction.Nearby) {
                     direction = "nowhere";
                 }
-                new Android.App.AlertDialog.Builder(this)
+                new AlertDialog.Builder(this)
                         .SetMessage(string.Format(GetString(Resource.String.PokemonNearbyNotificationDescription), pokemonToSearchFor.name, direction))
                         .SetTitle(string.Format(GetString(Resource.String.NearbyPokemonAlert), pokemonToSearchFor.name))
                         .SetPositiveButton(GetString(Resource.String.Okay), (dialogSender, dialogArgs) =>
@@ -497,8 +494,8 @@ namespace PokeNotify
 		/// </summary>
 		public void setPokePositionBar(string latitude, string longitude, string label, string pokemonName)
 		{
-			latitude = latitude.ToString().Replace(",", ".");
-			longitude = longitude.ToString().Replace(",", ".");
+			latitude = latitude.Replace(",", ".");
+			longitude = longitude.Replace(",", ".");
 			var noMapsTextView = FindViewById<TextView>(Resource.Id.noMaps);
 			noMapsTextView.Text = string.Format(GetString(Resource.String.PokemonLocalTrackingMessage), pokemonName);
 			noMapsTextView.Click += (object sender, EventArgs e) => {

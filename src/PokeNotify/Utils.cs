@@ -117,7 +117,7 @@ namespace PokeNotify
         /// </summary>
         public static bool getClickedDonatePopUp()
         {
-            return PokeNotifyApplication.Current.getFromStorage(CLICKED_DONATE_CONFIG_KEY) != null ? true : false;
+            return PokeNotifyApplication.Current.getFromStorage(CLICKED_DONATE_CONFIG_KEY) != null;
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace PokeNotify
             var storedData = PokeNotifyApplication.Current.getFromStorage(POKEMON_TO_SEARCH_FOR_CONFIG_KEY);
             if (storedData != null)
             {
-				return (NearbyPokemon)getPokemonFromRawObject((Newtonsoft.Json.Linq.JToken)storedData);
+				return (NearbyPokemon)getPokemonFromRawObject((JToken)storedData);
             }
             
             return null;
@@ -186,7 +186,7 @@ namespace PokeNotify
         /// </summary>
         public static IList<GenericPokemon> getNotificationsList()
         {
-            var notificationsList = new List<GenericPokemon>(){ };
+            var notificationsList = new List<GenericPokemon>();
 
             var storedData = PokeNotifyApplication.Current.getFromStorage(NOTIFICATIONS_LIST_CONFIG_KEY);
             if (storedData != null)
@@ -206,7 +206,7 @@ namespace PokeNotify
 		/// NearbyPokemon with distance, direction and the searched position. A missing field makes
 		/// the explicit casts throw.
 		/// </summary>
-		public static GenericPokemon getPokemonFromRawObject(Newtonsoft.Json.Linq.JToken item)
+		public static GenericPokemon getPokemonFromRawObject(JToken item)
 		{
 			GenericPokemon pokemon;
 			if ((int)item["type"] == (int)GenericPokemon.GenericPokemonType.Catchable)
@@ -261,7 +261,7 @@ namespace PokeNotify
         public static bool getNotificationsStatus()
         {
             var notificationsEnabled = (bool?)PokeNotifyApplication.Current.getFromStorage(NOTIFICATIONS_ENABLED_CONFIG_KEY);
-            return notificationsEnabled != null ? (bool)notificationsEnabled : false;
+            return notificationsEnabled ?? false;
         }
 
         public static void setActivePokemon(bool[] activePokemon)
@@ -292,7 +292,7 @@ namespace PokeNotify
         /// </summary>
         public static object getFromStorage(this Application application, string key)
         {
-            var valueString = Android.App.Application.Context.GetSharedPreferences(application.PackageName, FileCreationMode.Private).GetString(key, string.Empty);
+            var valueString = Application.Context.GetSharedPreferences(application.PackageName, FileCreationMode.Private).GetString(key, string.Empty);
             if (valueString == string.Empty)
             {
                 return null;
@@ -307,7 +307,7 @@ namespace PokeNotify
         /// </summary>
         public static void saveToStorage(this Application application, string key, object value)
         {
-            var valuesEditor = Android.App.Application.Context.GetSharedPreferences(application.PackageName, FileCreationMode.Private).Edit();
+            var valuesEditor = Application.Context.GetSharedPreferences(application.PackageName, FileCreationMode.Private).Edit();
             valuesEditor.PutString(key, JsonConvert.SerializeObject(value));
             valuesEditor.Commit();
         }
