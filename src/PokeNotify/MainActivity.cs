@@ -371,20 +371,20 @@ namespace PokeNotify
             var shouldSortAlphabetically = FindViewById<Button>(Resource.Id.sort).Text.Equals(GetString(Resource.String.RestoreDefaultSort));
 
             String[] pokemonNames = Utils.getPokemonList(this);
-            String[] pokemonSortedAlphabetically = Utils.getPokemonList(this);
+            String[] pokemonInDisplayOrder = Utils.getPokemonList(this);
             if (shouldSortAlphabetically)
             {
-                Array.Sort(pokemonSortedAlphabetically);
+                Array.Sort(pokemonInDisplayOrder);
             }
 
-            for (int i = 0; i < pokemonSortedAlphabetically.Length; ++i)
+            for (int i = 0; i < pokemonInDisplayOrder.Length; ++i)
             {
                 var actualPokemonIndex = 0;
-                for (int i2 = 0; i2 < pokemonNames.Length; ++i2)
+                for (int j = 0; j < pokemonNames.Length; ++j)
                 {
-                    if (pokemonNames[i2] == pokemonSortedAlphabetically[i])
+                    if (pokemonNames[j] == pokemonInDisplayOrder[i])
                     {
-                        actualPokemonIndex = i2;
+                        actualPokemonIndex = j;
                     }
                 }
 
@@ -395,8 +395,8 @@ namespace PokeNotify
                 // The click maps back to a flag by looking up the box's text in the unsorted
                 // names, then saves the whole array.
                 currentCheckBox.Click += (object element, EventArgs args) => {
-                    var currentCheckBox2 = (CheckBox)element;
-                    activePokemon[Array.IndexOf(pokemonNames, currentCheckBox2.Text)] = currentCheckBox2.Checked;
+                    var clickedCheckBox = (CheckBox)element;
+                    activePokemon[Array.IndexOf(pokemonNames, clickedCheckBox.Text)] = clickedCheckBox.Checked;
                     Utils.setActivePokemon(activePokemon);
                 };
                 layout.AddView(currentCheckBox);

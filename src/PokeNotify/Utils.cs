@@ -338,13 +338,13 @@ namespace PokeNotify
         /// </summary>
         public static byte[] Decompress(byte[] Bytes)
         {
-            InflaterInputStream gzi = new InflaterInputStream(new MemoryStream(Bytes));
+            InflaterInputStream inflaterStream = new InflaterInputStream(new MemoryStream(Bytes));
             MemoryStream outStream = new MemoryStream();
 
             byte[] buffer = new byte[4096];
             while (true)
             {
-                int read = gzi.Read(buffer, 0, buffer.Length);
+                int read = inflaterStream.Read(buffer, 0, buffer.Length);
 
                 if (read <= 0)
                     break;
@@ -352,7 +352,7 @@ namespace PokeNotify
                 outStream.Write(buffer, 0, read);
             }
 
-            gzi.Close();
+            inflaterStream.Close();
 
             return outStream.ToArray();
         }
@@ -405,31 +405,30 @@ namespace PokeNotify
             Random rnd = new Random();
             LatLonAlt source = new LatLonAlt(lat, lon, altitude);
 
-            var lonOffset = Constants.FUZZ_LOCATION_METER_RANGE;
-            var latOffset = lonOffset;
+            var northOffset = Constants.FUZZ_LOCATION_METER_RANGE;
+            var eastOffset = northOffset;
 
             if (rnd.NextDouble() >= 0.5)
             {
-                lonOffset = lonOffset * -1;
+                northOffset = northOffset * -1;
             }
 
             if (rnd.NextDouble() >= 0.5)
             {
-                lonOffset = lonOffset / 2;
+                northOffset = northOffset / 2;
             }
             if (rnd.NextDouble() >= 0.5)
             {
-                latOffset = latOffset * -1;
+                eastOffset = eastOffset * -1;
             }
 
             if (rnd.NextDouble() >= 0.5)
             {
-                latOffset = latOffset / 2;
+                eastOffset = eastOffset / 2;
             }
 
-            // lonOffset goes in as the northward range and latOffset as the eastward range. Both
-            // come from the same random steps, so the spread is the same on each axis.
-            return CalculateDerivedPosition(source, lonOffset, latOffset);
+            // Both offsets come from the same random steps, so the spread is the same on each axis.
+            return CalculateDerivedPosition(source, northOffset, eastOffset);
         }
     }
 
