@@ -410,7 +410,7 @@ namespace PokeNotify
 
 			RunOnUiThread(() =>
 			{
-				//Don't do anyting, if you want to show things on the app
+				//Don't do anything, if you want to show things on the app
 			});
 		}
 
@@ -480,7 +480,7 @@ namespace PokeNotify
                         .SetTitle(string.Format(GetString(Resource.String.NearbyPokemonAlert), pokemonToSearchFor.name))
                         .SetPositiveButton(GetString(Resource.String.Okay), (dialogSender, dialogArgs) =>
                         {
-                            //Keep trakcing nearby pokemon
+                            //Keep tracking nearby pokemon
                         })
                         .Show();
 			}
